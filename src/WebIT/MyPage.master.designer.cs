@@ -1,0 +1,9 @@
+namespace WebIT
+{
+    public partial class MyPage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder MainContent;
+    }
+}
