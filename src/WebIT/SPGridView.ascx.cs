@@ -17,6 +17,9 @@ namespace WebIT
 {
     public partial class SPGridView : System.Web.UI.UserControl
     {
+        private SPWeb web;
+        private SPDataSource odsDataSource;
+
         protected void Page_Load(object sender, EventArgs e)
         {
             web = SPControl.GetContextWeb(Context);

@@ -13,6 +13,9 @@ namespace WebIT
 {
     public partial class SPGridViewMenu : System.Web.UI.UserControl
     {
+        private SPWeb web;
+        private SPDataSource odsDataSource;
+
         protected void Page_Load(object sender, EventArgs e)
         {
             web = SPControl.GetContextWeb(Context);
