@@ -33,5 +33,11 @@ expect "pager: previous page" "$(rows)" "$first"
 click 标题
 expect "sort by 标题 within the groups" "$(rows)" "分组: 低|安装办公软件|打印机卡纸|分组: 高|服务器磁盘已满"
 
+page=$(curl -s $site/Menu.aspx)
+expect "Menu.aspx: the menu column in the master page's form" "$(flat | grep -c '<form [^>]*id="ctl00_form1">.*<th scope="col">带下拉菜单的标题</th>.*</form>')" 1
+url='action.aspx?key=%e6%89%93%e5%8d%b0%e6%9c%ba%e5%8d%a1%e7%ba%b8'
+expect "Menu.aspx: a title with its menu" "$(flat | sed "s#.*<td>\(<a href=\"$url\">\)#\1#; s#</ul>.*#</ul>#")" \
+    '<a href="'$url'">打印机卡纸</a><ul><li><a href="'$url'"><img src="/images/no1.gif" alt="" />第一个菜单</a></li><li><hr /></li><li><img src="/images/no2.gif" alt="" />第二个菜单</li><li><hr /></li><li><img src="/images/no3.gif" alt="" />第三个菜单</li></ul>'
+
 echo "$passed passed, $failed failed"
 [ $failed = 0 ] || { cat /tmp/webit-site.log; exit 1; }
