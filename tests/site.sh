@@ -39,5 +39,8 @@ url='action.aspx?key=%e6%89%93%e5%8d%b0%e6%9c%ba%e5%8d%a1%e7%ba%b8'
 expect "Menu.aspx: a title with its menu" "$(flat | sed "s#.*<td>\(<a href=\"$url\">\)#\1#; s#</ul>.*#</ul>#")" \
     '<a href="'$url'">打印机卡纸</a><ul><li><a href="'$url'"><img src="/images/no1.gif" alt="" />第一个菜单</a></li><li><hr /></li><li><img src="/images/no2.gif" alt="" />第二个菜单</li><li><hr /></li><li><img src="/images/no3.gif" alt="" />第三个菜单</li></ul>'
 
+page=$(curl -s $site/Menu.aspx --data-urlencode __VIEWSTATE="$(field __VIEWSTATE)")
+expect "Menu.aspx: columns after a postback" "$(flat | grep -o '<th scope' | wc -l)" 5
+
 echo "$passed passed, $failed failed"
 [ $failed = 0 ] || { cat /tmp/webit-site.log; exit 1; }

@@ -25,6 +25,7 @@ namespace WebIT
             this.Controls.Add(odsDataSource);
             odsDataSource.List = listObject;
                         this.SPGridView1.AutoGenerateColumns = false;
+            SPGridView1.EnableViewState = false;
 
             SPBoundField BoundField1 = new SPBoundField();
             BoundField1.DataField = "标题";

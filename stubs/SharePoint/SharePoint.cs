@@ -36,8 +36,6 @@ namespace Microsoft.SharePoint
             get
             {
                 string path = Path.Combine(Folder, name + ".xml");
-                if (!File.Exists(path))
-                    throw new ArgumentException("No list named " + name);
                 DataSet set = new DataSet();
                 set.ReadXml(path);
                 return new SPList { Items = set.Tables[0] };
